@@ -1,4 +1,4 @@
-// A plain stand-in for the campaign game that loads this module, which is not rebuilt: only what src/ calls.
+// A plain stand-in for the game that loads this module: only what src/ calls.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using TaleWorlds.Core;
@@ -62,34 +62,26 @@ namespace TaleWorlds.CampaignSystem
 
     public class MobileParty
     {
-        public static MBReadOnlyList<MobileParty> All { get; } = new MBReadOnlyList<MobileParty>();
+        public MobileParty()
+        {
+            All.Add(this);
+        }
+
+        public static MBReadOnlyList<MobileParty> All { get; } = new();
         public static MobileParty MainParty { get; set; }
         public bool IsLordParty { get; set; }
         public Army Army { get; set; }
         public MapEvent MapEvent { get; set; }
-        public PartyBase Party { get; } = new PartyBase();
-        public TroopRoster MemberRoster { get; } = new TroopRoster();
+        public PartyBase Party { get; } = new();
+        public TroopRoster MemberRoster { get; } = new();
     }
 
-    public class TroopRoster
+    public class TroopRoster : List<(CharacterObject Character, int Number, int Xp)>
     {
-        private readonly List<CharacterObject> _characters = new List<CharacterObject>();
-        private readonly List<int> _numbers = new List<int>();
-        private readonly List<int> _xps = new List<int>();
-
-        public int Count => _characters.Count;
-
-        public void AddStack(CharacterObject character, int number)
-        {
-            _characters.Add(character);
-            _numbers.Add(number);
-            _xps.Add(0);
-        }
-
-        public CharacterObject GetCharacterAtIndex(int index) => _characters[index];
-        public int GetElementNumber(int index) => _numbers[index];
-        public int GetElementXp(int index) => _xps[index];
-        public void SetElementXp(int index, int xp) => _xps[index] = xp;
+        public CharacterObject GetCharacterAtIndex(int index) => this[index].Character;
+        public int GetElementNumber(int index) => this[index].Number;
+        public int GetElementXp(int index) => this[index].Xp;
+        public void SetElementXp(int index, int xp) => this[index] = (this[index].Character, this[index].Number, xp);
     }
 }
 
@@ -102,7 +94,7 @@ namespace TaleWorlds.CampaignSystem.SandBox.CampaignBehaviors
             GiveDailyXpToNpcLords();
         }
 
-        // The game's own daily XP for lord parties, as a plain rule: one point a troop.
+        // The game's own rule: one point a troop.
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GiveDailyXpToNpcLords()
         {

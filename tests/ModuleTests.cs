@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using TaleWorlds.CampaignSystem;
@@ -7,34 +6,37 @@ using Xunit;
 
 namespace ImprovedAITroops.Tests
 {
-    // The module's patches and parameters are process-wide: it is loaded once, and the tests of
-    // one class never run in parallel on the shared campaign.
+    // Loaded once, as patches are process-wide; one class's tests run in turn.
     public class ModuleTests
     {
         static ModuleTests()
         {
-            File.WriteAllText(Path.GetDirectoryName(typeof(IAITSubmodule).Assembly.Location) + "/../../config.xml", "<AIDailyXPMultiplier>1.5</AIDailyXPMultiplier>");
+            System.IO.File.WriteAllText(System.AppContext.BaseDirectory + "../../config.xml", "<AIDailyXPMultiplier>1.5</AIDailyXPMultiplier>");
             typeof(IAITSubmodule).GetMethod("OnSubModuleLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new IAITSubmodule(), null);
-            Clan.PlayerClan = new Clan();
-            MobileParty.MainParty = new MobileParty();
         }
 
-        private static MobileParty AddParty(Clan clan, bool isLordParty = true)
+        private static MobileParty AddParty(Clan clan) => new MobileParty { IsLordParty = true, Party = { Owner = new Hero { Clan = clan } }, MemberRoster = { (new CharacterObject { Level = 2 }, 10, 0) } };
+
+        [Fact]
+        public void LoadedModuleGivesEachRegularStackItsDailyXp()
         {
-            MobileParty party = new MobileParty { IsLordParty = isLordParty };
-            party.Party.Owner = new Hero { Clan = clan };
-            party.MemberRoster.AddStack(new CharacterObject { Level = 2 }, 10);
-            MobileParty.All.Add(party);
-            return party;
+            MobileParty lord = AddParty(new Clan());
+            lord.MemberRoster.Add((new CharacterObject { Level = 5 }, 20, 0));
+            lord.MemberRoster.Add((new CharacterObject { IsHero = true }, 1, 0));
+            new RecruitCampaignBehavior().DailyTick();
+            Assert.Equal(new[] { 105, 300, 0 }, lord.MemberRoster.Select(element => element.Xp));
         }
 
         [Fact]
-        public void LoadedModuleGivesDailyXpWithConfigMultiplier()
+        public void PartiesOutsideTheRuleGainNothing()
         {
             MobileParty.All.Clear();
-            MobileParty lord = AddParty(new Clan());
+            MobileParty.MainParty = AddParty(Clan.PlayerClan = new Clan());
+            AddParty(new Clan()).Army = new Army { LeaderParty = MobileParty.MainParty };
+            AddParty(new Clan()).MapEvent = new MapEvent();
+            AddParty(new Clan()).IsLordParty = false;
             new RecruitCampaignBehavior().DailyTick();
-            Assert.Equal(105, lord.MemberRoster.GetElementXp(0));
+            Assert.All(MobileParty.All, party => Assert.Equal(0, party.MemberRoster.GetElementXp(0)));
         }
     }
 }
