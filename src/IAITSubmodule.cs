@@ -29,8 +29,8 @@ namespace ImprovedAITroops
             }
             catch (Exception ex)
             {
-                // Only the inner exception message is logged; the outer message is dropped.
-                FileLog.Log(ex.InnerException?.Message);
+                // The inner exception's message is logged, else the outer one's.
+                FileLog.Log(ex.InnerException?.Message ?? ex.Message);
             }
         }
 
